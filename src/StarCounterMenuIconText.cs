@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Label version of StarCounterMenuIcon; shown once the 1-based levelNumber is unlocked.
+/// </summary>
+public class StarCounterMenuIconText : MonoBehaviour {
+	public int levelNumber = 1;
+	
+	// Use this for initialization
+	void Start () {
+	           if (LevelSelectFunctions.HasKey("LevelUnlock"))
+		{
+	    PlayerPrefManager.Instance.initializePlayerPrefs();
+		}
+		
+		guiText.enabled = false;
+        bool[] ReefCompleteLevelUnlock = LevelSelectFunctions.GetBoolArray("LevelUnlock");
+
+        if (ReefCompleteLevelUnlock[levelNumber - 1])
+        {
+            guiText.enabled = true;
+        }
+	}
+}

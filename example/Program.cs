@@ -256,6 +256,10 @@ public static class Driver
         Type type = c.GetType();
         FieldInfo f = type.GetField(parts[1]);
         PropertyInfo p = type.GetProperty(parts[1]);
+        if (f == null && p == null)
+        {
+            return "no member " + member + "\n";
+        }
         Type t = f != null ? f.FieldType : p.PropertyType;
         object value = Value(t, text);
         if (f != null)

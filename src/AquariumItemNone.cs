@@ -12,7 +12,7 @@ public class AquariumItemNone : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	    if (LevelSelectFunctions.HasKey("AquariumItems"))
+	    if (LevelSelectFunctions.HasKey("AquariumItems") == false)
 		{
 	    PlayerPrefManager.Instance.initializePlayerPrefs();
 		}

@@ -5,7 +5,7 @@ public class ReefcompleteMenuIcon : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	           if (LevelSelectFunctions.HasKey("LevelUnlock"))
+	           if (LevelSelectFunctions.HasKey("LevelUnlock") == false)
 		{
 	    PlayerPrefManager.Instance.initializePlayerPrefs();
 		}

@@ -8,7 +8,7 @@ public class StarCounterMenuIcon : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	           if (LevelSelectFunctions.HasKey("LevelUnlock"))
+	           if (LevelSelectFunctions.HasKey("LevelUnlock") == false)
 		{
 	    PlayerPrefManager.Instance.initializePlayerPrefs();
 		}

@@ -213,7 +213,7 @@ namespace UnityEngine
         public GameObject gameObject;
 
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
         public GUITexture guiTexture { get { return gameObject.GetComponent<GUITexture>(); } }
         public GUIText guiText { get { return gameObject.GetComponent<GUIText>(); } }
         public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }

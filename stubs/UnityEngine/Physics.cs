@@ -117,7 +117,7 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 mainTextureScale { get { Vector2 v; return scales.TryGetValue("_MainTex", out v) ? v : new Vector2(1, 1); } }
 
-        public Vector2 GetTextureOffset(string propertyName)
+        Vector2 GetTextureOffset(string propertyName)
         {
             Vector2 v;
             return offsets.TryGetValue(propertyName, out v) ? v : new Vector2(0, 0);

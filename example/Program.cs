@@ -25,8 +25,8 @@ public static class Driver
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            string command = line.Split('#')[0].Trim();
-            if (command.Length == 0)
+            string command = line.Trim();
+            if (command.Length == 0 || command.StartsWith("#"))
             {
                 continue;
             }
@@ -35,7 +35,14 @@ public static class Driver
             {
                 break;
             }
-            Console.Write(Do(command));
+            try
+            {
+                Console.Write(Do(command));
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("cannot do " + command + ": " + e.Message);
+            }
         }
         PlayerPrefs.Save();
     }

@@ -231,9 +231,8 @@ public class SideScroller : MonoBehaviour
         //Air
         if (air > 0)
         {
-            // Scaled by 60 so airDuration is the loss per frame at 60 fps: with 0.5 the diver
-            // loses 30 air per second regardless of frame rate.
-            air -= airDuration * Time.deltaTime * 60f;
+            // airDuration is the loss per second: with 0.5 the default 10 air lasts 20 seconds.
+            air -= airDuration * Time.deltaTime;
         }
         else
         {

@@ -21,10 +21,10 @@ public class DiveTests
     public void AirRunsOutAndTheDiverSinksFallsAndSteers()
     {
         SideScroller diver = Dive();
-        diver.airDuration = 0.01f;
+        diver.airDuration = 0.5f;
         diver.air = 10;
         Driver.Do("wait 1");
-        Assert.Equal(9.4f, diver.air, 2);
+        Assert.Equal(9.5f, diver.air, 2);
         Assert.Equal(-5, diver.gravity);
         Assert.Equal(2, diver.moveDirection.y);
         diver.airDuration = 0;

@@ -54,6 +54,8 @@ public class MobileQuit : MonoBehaviour {
 											} else if (Application.loadedLevelName.Substring (0, 8) == "GiftShop") {
 															print ("On A Giftshop Screen");
 														levelTypes = LevelTypes.GiftShop;
+											} else if (Application.loadedLevelName.Substring (0, 8) == "MainMenu") {
+														levelTypes = LevelTypes.Other;
 											} else {
 											// Any other name of 8 or more characters counts as
 											// gameplay.

@@ -158,6 +158,7 @@ public class MenuTests
     }
 
     [Theory]
+    [InlineData("MainMenu", "MainMenu")]
     [InlineData("MenuInfo", "MainMenu")]
     [InlineData("MenuInstructions", "MainMenu")]
     [InlineData("LevelSelect3", "MainMenu")]
@@ -170,7 +171,7 @@ public class MenuTests
     public void BackButtonLoadsTheParentMenu(string scene, string parent)
     {
         Start(scene);
-        Driver.Do("key Escape");
+        Assert.DoesNotContain("error:", Driver.Do("key Escape"));
         Assert.Equal(parent, Application.loadedLevelName);
     }
 

@@ -24,18 +24,18 @@ public class GiftShop4 : MonoBehaviour
 				GUI.skin = skin;
 				// The picture button stops at height / 1.2, e.g. 1600 of 1920 pixels, leaving the
 				// bottom strip free for the navigation buttons.
-				if (GUI.Button (new Rect (0f, 0f, (float)Screen.width, (Screen.height) / 1.2f), string.Empty)) {
+				if (GUI.Button (new Rect (0f, 0f, Screen.width, (Screen.height) / 1.2f), string.Empty)) {
 						SoundManager.PlaySimple (GlassTap);
 						Application.LoadLevel ("GiftShop4info");
 				}
 
 
-				if (GUI.Button (new Rect (Screen.width / 10 - buttonWidth2 / 2, Screen.height / 1.085f - buttonHeight2 / 2, (float)buttonWidth2, (float)buttonHeight2), string.Empty)) {
+				if (GUI.Button (new Rect (Screen.width / 10 - buttonWidth2 / 2, Screen.height / 1.085f - buttonHeight2 / 2, buttonWidth2, buttonHeight2), string.Empty)) {
 						SoundManager.PlaySimple (ButtonSound);
 						Application.LoadLevel ("GiftShop3");
 				}
 
-				if (GUI.Button (new Rect (Screen.width / 1.1f - buttonWidth2 / 2, Screen.height / 1.085f - buttonHeight2 / 2, (float)buttonWidth2, (float)buttonHeight2), string.Empty)) {
+				if (GUI.Button (new Rect (Screen.width / 1.1f - buttonWidth2 / 2, Screen.height / 1.085f - buttonHeight2 / 2, buttonWidth2, buttonHeight2), string.Empty)) {
 						SoundManager.PlaySimple (ButtonSound);
 						Application.LoadLevel ("GiftShop");
 				}

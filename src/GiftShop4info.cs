@@ -19,7 +19,7 @@ public class GiftShop4info : MonoBehaviour {
 		GUI.skin = skin;
 		// The whole screen is one invisible button, so a tap anywhere returns to the gift shop
 		// page.
-		if (GUI.Button(new Rect(0f, 0f , (float)Screen.width , Screen.height), string.Empty))
+		if (GUI.Button(new Rect(0f, 0f , Screen.width , Screen.height), string.Empty))
 		{
 			SoundManager.PlaySimple(GlassTap);
 			Application.LoadLevel("GiftShop4");

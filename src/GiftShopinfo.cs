@@ -18,7 +18,7 @@ public class GiftShopinfo : MonoBehaviour {
 		GUI.skin = skin;
 		// A tap anywhere on the screen closes this detail view and returns to the first gift shop
 		// page.
-		if (GUI.Button(new Rect(0f, 0f , (float)Screen.width , Screen.height), string.Empty))
+		if (GUI.Button(new Rect(0f, 0f , Screen.width , Screen.height), string.Empty))
 		{
 			SoundManager.PlaySimple(GlassTap);
 			Application.LoadLevel("GiftShop");

@@ -37,27 +37,27 @@ void Awake()
         }
 
         //Letsi Orientation!
-        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2.5f), Screen.height / 2.2f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2.5f), Screen.height / 2.2f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
 
             SoundManager.PlaySimple(ButtonSound);
             Application.LoadLevel("MenuInfo");
         }
         //Learn to Dive!
-        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2.5f), Screen.height / 1.6f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2.5f), Screen.height / 1.6f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
 
             SoundManager.PlaySimple(ButtonSound);
             Application.LoadLevel("MenuInstructions");
         }
         //Game Bar
-        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2.5f), Screen.height / 1.26f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2.5f), Screen.height / 1.26f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
             SoundManager.PlaySimple(ButtonSound);
             Application.LoadLevel("MenuCollection");
         }
         //Facebook
-        if (GUI.Button(new Rect((Screen.width / 2), Screen.height / 1.07f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect((Screen.width / 2), Screen.height / 1.07f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
 
             SoundManager.PlaySimple(ButtonSound);

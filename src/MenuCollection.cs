@@ -20,7 +20,7 @@ public class MenuCollection : MonoBehaviour {
        
 
         //Level 1
-        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2), Screen.height / 1.54f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2), Screen.height / 1.54f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
             Application.LoadLevel("AquariumTank0");
             SoundManager.PlaySimple(ButtonSound);
@@ -33,7 +33,7 @@ public class MenuCollection : MonoBehaviour {
             SoundManager.PlaySimple(ButtonSound);
         }
         //Touch Budget
-        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2), Screen.height / 1.3f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2), Screen.height / 1.3f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
             Application.LoadLevel("GiftShop");
             SoundManager.PlaySimple(ButtonSound);
@@ -46,7 +46,7 @@ public class MenuCollection : MonoBehaviour {
             SoundManager.PlaySimple(ButtonSound);
         }
         //Main Menu
-            if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2), Screen.height / 1.07f - (buttonHeight / 2), buttonWidth, (float)buttonHeight), ""))
+            if (GUI.Button(new Rect(Screen.width / 2 - (buttonWidth / 2), Screen.height / 1.07f - (buttonHeight / 2), buttonWidth, buttonHeight), ""))
         {
             Application.LoadLevel("MainMenu");
             SoundManager.PlaySimple(ButtonSound);

@@ -16,7 +16,7 @@ public class MenuInstructions : MonoBehaviour {
         GUI.skin = skin;
 
         // Same full-width back bar as the info screen, one tenth of the screen height tall.
-        if (GUI.Button(new Rect(0, Screen.height / 1.12f - (buttonHeight / 2), Screen.width, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(0, Screen.height / 1.12f - (buttonHeight / 2), Screen.width, buttonHeight), ""))
         {
             SoundManager.PlaySimple(ButtonSound);
             Application.LoadLevel("MainMenu");

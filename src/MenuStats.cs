@@ -105,7 +105,7 @@ public class MenuStats : MonoBehaviour {
         GUI.color = Color.yellow;
         GUI.Label(new Rect(Screen.width/2 - buttonWidth2/2, Screen.height/1.8f, buttonWidth2, buttonHeight2), percentComplete() + "% Game Complete");
 
-        if (GUI.Button(new Rect(0, Screen.height / 1.12f - (buttonHeight / 2), Screen.width, (float)buttonHeight), ""))
+        if (GUI.Button(new Rect(0, Screen.height / 1.12f - (buttonHeight / 2), Screen.width, buttonHeight), ""))
         {
             SoundManager.PlaySimple(ButtonSound);
             Application.LoadLevel("MenuInfo");

@@ -84,7 +84,7 @@ public class Player : MonoBehaviour
     void OnGUI()
     {
         //DRAW HEALTHBAR AND CROSSHAIR
-        GUI.DrawTexture(new Rect(0, 0, 200 * ((float)health / (float)healthMax), 32), healthBarTex);
+        GUI.DrawTexture(new Rect(0, 0, 200 * ((float)health / healthMax), 32), healthBarTex);
         GUI.DrawTexture(new Rect(0, 0,200, 32), healthBarFrameTex);
         // GUI y grows downward while mouse y grows upward, so it is flipped. Subtracting 32
         // centres the 64-pixel crosshair on the cursor.

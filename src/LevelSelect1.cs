@@ -20,8 +20,7 @@ public class LevelSelect1 : MonoBehaviour {
 	void Start() {
 		// Prefs are initialized first so the read below finds a "LevelUnlock" entry.
 		if(!LevelSelectFunctions.HasKey("LevelUnlock")){
-			PlayerPrefManager _playerPrefsManager = PlayerPrefManager.Instance;
-			_playerPrefsManager.initializePlayerPrefs();
+			PlayerPrefManager.Instance.initializePlayerPrefs();
 		}
 		unlockedList = LevelSelectFunctions.GetBoolArray("LevelUnlock");
 	

@@ -21,8 +21,7 @@ public class LevelSelect1a : MonoBehaviour {
 	void Start() {
 		// The key is checked first so the array read below always has saved data behind it.
 		if(!LevelSelectFunctions.HasKey("LevelUnlock")){
-			PlayerPrefManager _playerPrefsManager = PlayerPrefManager.Instance;
-			_playerPrefsManager.initializePlayerPrefs();
+			PlayerPrefManager.Instance.initializePlayerPrefs();
 		}
 		unlockedList = LevelSelectFunctions.GetBoolArray("LevelUnlock");
 	

@@ -24,8 +24,7 @@ public class LevelSelect2 : MonoBehaviour {
 	
 	void Start() {
 		if(!LevelSelectFunctions.HasKey("LevelUnlock")){
-			PlayerPrefManager _playerPrefsManager = PlayerPrefManager.Instance;
-			_playerPrefsManager.initializePlayerPrefs();
+			PlayerPrefManager.Instance.initializePlayerPrefs();
 		}
 		unlockedList = LevelSelectFunctions.GetBoolArray("LevelUnlock");
 	

@@ -22,8 +22,7 @@ public class LevelSelect3 : MonoBehaviour {
 		// Initialization runs only when "LevelUnlock" is missing; otherwise saved progress is read
 		// as it is.
 		if(!LevelSelectFunctions.HasKey("LevelUnlock")){
-			PlayerPrefManager _playerPrefsManager = PlayerPrefManager.Instance;
-			_playerPrefsManager.initializePlayerPrefs();
+			PlayerPrefManager.Instance.initializePlayerPrefs();
 		}
 		unlockedList = LevelSelectFunctions.GetBoolArray("LevelUnlock");
 	

@@ -21,8 +21,7 @@ public class LevelSelect4 : MonoBehaviour {
 	void Start() {
 		// Initialization runs before the read so that a first launch still gets an unlock array.
 		if(!LevelSelectFunctions.HasKey("LevelUnlock")){
-			PlayerPrefManager _playerPrefsManager = PlayerPrefManager.Instance;
-			_playerPrefsManager.initializePlayerPrefs();
+			PlayerPrefManager.Instance.initializePlayerPrefs();
 		}
 		unlockedList = LevelSelectFunctions.GetBoolArray("LevelUnlock");
 	

@@ -168,7 +168,7 @@ public class SideScroller : MonoBehaviour
         float[] tempMaxDepth2 = LevelSelectFunctions.GetFloatArray("MaxDepth");
         // MaxDepth holds the per-level best depth, while MaxDepth2 is a single overall value kept
         // by StoreMaxDepth2.
-        Depth2 = tempMaxDepth2[GetCurrentLevel()]; ;
+        Depth2 = tempMaxDepth2[GetCurrentLevel()];
         Score = 0;
         Depth = 0;
         Star = 0;
@@ -178,7 +178,6 @@ public class SideScroller : MonoBehaviour
         int availableRequirementCount = tempStarCountRequirements[GetCurrentLevel()];
         int[] tempStarCount = LevelSelectFunctions.GetIntArray("StarCount");
         int availableStarCount = tempStarCount[GetCurrentLevel()];
-        bool[] tempGiftNew = LevelSelectFunctions.GetBoolArray("GiftNew");
         // If enough stars were already banked for this level, the gift was earned on an earlier
         // run, so the results screen skips the gift goal.
         if (availableStarCount >= availableRequirementCount)
@@ -805,8 +804,7 @@ public class SideScroller : MonoBehaviour
                 }
                 else
                 {
-                    string name = "Try Again!";
-                    ShowResults(name);
+                    ShowResults("Try Again!");
                 }
             }
         }

@@ -59,7 +59,7 @@ public class Player : MonoBehaviour
         {
             // Speed rises by acceleration per second while forward is held, up to maxSpeed. At 5
             // per second it goes from 0 to 10 in 2 seconds.
-            moveSpeed = Mathf.Min(maxSpeed, moveSpeed += acceleration * Time.deltaTime);
+            moveSpeed = Mathf.Min(maxSpeed, moveSpeed + acceleration * Time.deltaTime);
         }
         else
         {

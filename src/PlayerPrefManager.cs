@@ -53,65 +53,65 @@ public class PlayerPrefManager : MonoBehaviour
         if (!LevelSelectFunctions.HasKey("StarCountRequirements"))
         {
             // One value per level, by index; this must stay 37 long to match the other arrays.
-            int[] test3 = new int[]
+            int[] requirements = new int[]
             {1,8,25,30,50,23,2,26,3,34,10,20,8,30,55,10,10,6,48,70,24,20,10,21,75,9,5,3,3,50,15,20,6,7,99,1,1};
-            LevelSelectFunctions.SetIntArray("StarCountRequirements", test3);            
+            LevelSelectFunctions.SetIntArray("StarCountRequirements", requirements);            
             // Saving after each key keeps earlier defaults even if a later step fails.
             PlayerPrefs.Save(); 
         }
 
         if (!LevelSelectFunctions.HasKey("StarCount"))
         {
-            int[] test4 = new int[37];
+            int[] starCounts = new int[37];
             for (int i = 0; i < 37; i++)
             {
-                test4[i] = 0;
+                starCounts[i] = 0;
             }
-            LevelSelectFunctions.SetIntArray("StarCount", test4);
+            LevelSelectFunctions.SetIntArray("StarCount", starCounts);
             PlayerPrefs.Save(); 
         }
 
         if (!LevelSelectFunctions.HasKey("GiftNew"))
         {
-            bool[] test = new bool[37];
+            bool[] giftNew = new bool[37];
             for (int i = 0; i < 37; i++)
             {
-                test[i] = false;
+                giftNew[i] = false;
             }
-            LevelSelectFunctions.SetBoolArray("GiftNew", test);
+            LevelSelectFunctions.SetBoolArray("GiftNew", giftNew);
             PlayerPrefs.Save();
         }
 
         if (!LevelSelectFunctions.HasKey("GiftText"))
         {
-            bool[] test1 = new bool[37];
+            bool[] giftText = new bool[37];
             for (int i = 0; i < 37; i++)
             {
-                test1[i] = false;
+                giftText[i] = false;
             }
-            LevelSelectFunctions.SetBoolArray("GiftText", test1);
+            LevelSelectFunctions.SetBoolArray("GiftText", giftText);
             PlayerPrefs.Save();
         }
 
         if (!LevelSelectFunctions.HasKey("AquariumItems"))
         {
-            bool[] test = new bool[37];
+            bool[] aquariumItems = new bool[37];
             for (int i = 0; i < 37; i++)
             {
-                test[i] = false;
+                aquariumItems[i] = false;
             }
-            LevelSelectFunctions.SetBoolArray("AquariumItems", test);
+            LevelSelectFunctions.SetBoolArray("AquariumItems", aquariumItems);
             PlayerPrefs.Save();
         }
 
         if (!LevelSelectFunctions.HasKey("AquariumNew"))
         {
-            bool[] test2 = new bool[37];
+            bool[] aquariumNew = new bool[37];
             for (int i = 0; i < 37; i++)
             {
-                test2[i] = false;
+                aquariumNew[i] = false;
             }
-            LevelSelectFunctions.SetBoolArray("AquariumNew", test2);
+            LevelSelectFunctions.SetBoolArray("AquariumNew", aquariumNew);
             PlayerPrefs.Save();
         }
 
@@ -130,35 +130,35 @@ public class PlayerPrefManager : MonoBehaviour
         
         if (!LevelSelectFunctions.HasKey("HighScore"))
         {
-            int[] test = new int[37];
+            int[] highScores = new int[37];
             for (int i = 0; i < 37; i++)
             {
-                test[i] = 0;
+                highScores[i] = 0;
             }
-            LevelSelectFunctions.SetIntArray("HighScore", test);
+            LevelSelectFunctions.SetIntArray("HighScore", highScores);
             PlayerPrefs.Save();
         }
 
         if (!LevelSelectFunctions.HasKey("HighScore2"))
         {
-            int[] test = new int[37];
+            int[] highScores2 = new int[37];
             for (int i = 0; i < 37; i++)
             {
-                test[i] = 0;
+                highScores2[i] = 0;
             }
-            LevelSelectFunctions.SetIntArray("HighScore2", test);
+            LevelSelectFunctions.SetIntArray("HighScore2", highScores2);
             PlayerPrefs.Save();
         }
 
         if (!LevelSelectFunctions.HasKey("MaxDepth"))
         {
             // Depths start at zero, so any real dive beats them.
-            float[] test = new float[37];
+            float[] maxDepths = new float[37];
             for (int i = 0; i < 37; i++)
             {
-                test[i] = 0.00f;
+                maxDepths[i] = 0.00f;
             }
-            LevelSelectFunctions.SetFloatArray("MaxDepth", test);
+            LevelSelectFunctions.SetFloatArray("MaxDepth", maxDepths);
             PlayerPrefs.Save();
         }
 

@@ -18,9 +18,9 @@ public class AquariumItemNewMenus : MonoBehaviour {
         bool[] AquariumNew = LevelSelectFunctions.GetBoolArray("AquariumNew");
 
         // The loop only ever sets the flag, so one true entry is enough to show it.
-        foreach (bool f1 in AquariumNew)
+        foreach (bool isNew in AquariumNew)
         {
-            if (f1)
+            if (isNew)
             {
                 AquariumNewText = true;
             }

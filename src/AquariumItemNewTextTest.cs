@@ -34,8 +34,8 @@ public class AquariumItemNewTextTest : MonoBehaviour {
 	/// Clears the saved new flag for levelNumber, 1-based like the check above.
 	/// </summary>
 	void NewGiftTimer() {
-        bool[] GiftNewText = LevelSelectFunctions.GetBoolArray("AquariumNew");
-		GiftNewText[levelNumber - 1] = false;
-		LevelSelectFunctions.SetBoolArray("AquariumNew", GiftNewText);
+        bool[] AquariumNew = LevelSelectFunctions.GetBoolArray("AquariumNew");
+		AquariumNew[levelNumber - 1] = false;
+		LevelSelectFunctions.SetBoolArray("AquariumNew", AquariumNew);
 	}
 }

@@ -14,12 +14,12 @@ public class GiftItem : MonoBehaviour {
 		}
 		
 		guiTexture.enabled = false;
-        int[] Requirements = LevelSelectFunctions.GetIntArray("StarCount"); 
-        int[] Requirement = LevelSelectFunctions.GetIntArray("StarCountRequirements");
+        int[] StarCount = LevelSelectFunctions.GetIntArray("StarCount"); 
+        int[] Requirements = LevelSelectFunctions.GetIntArray("StarCountRequirements");
         
         // Both arrays use index levelNumber - 1. A tie counts as earned: 3 stars against a
         // requirement of 3 shows the gift.
-        if (Requirements[levelNumber - 1] >= Requirement[levelNumber - 1])
+        if (StarCount[levelNumber - 1] >= Requirements[levelNumber - 1])
         {
             guiTexture.enabled = true;
         }

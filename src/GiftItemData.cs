@@ -14,12 +14,12 @@ public class GiftItemData : MonoBehaviour {
 		}
 		
 		guiText.enabled = false;
-        int[] Requirements = LevelSelectFunctions.GetIntArray("StarCount"); 
-        int[] Requirement = LevelSelectFunctions.GetIntArray("StarCountRequirements");
+        int[] StarCount = LevelSelectFunctions.GetIntArray("StarCount"); 
+        int[] Requirements = LevelSelectFunctions.GetIntArray("StarCountRequirements");
         
         // Because the comparison is >=, 2 stars against a requirement of 2 enables the label. The
         // index is levelNumber - 1.
-        if (Requirements[levelNumber - 1] >= Requirement[levelNumber - 1])
+        if (StarCount[levelNumber - 1] >= Requirements[levelNumber - 1])
         {
             guiText.enabled = true;
         }

@@ -18,9 +18,9 @@ public class GiftItemNewTextMenus : MonoBehaviour {
         bool[] GiftNewText = LevelSelectFunctions.GetBoolArray("GiftText");
         
         // The loop only sets NewGift and never clears it, so one true entry is enough.
-        foreach (bool f1 in GiftNewText)
+        foreach (bool isNew in GiftNewText)
         {
-            if (f1)
+            if (isNew)
             {
                 NewGift = true;
             }

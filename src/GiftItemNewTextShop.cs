@@ -38,9 +38,9 @@ public class GiftItemNewTextShop : MonoBehaviour {
 	
     void checkGiftText()
     {
-	 foreach (bool t1 in GiftText)
+	 foreach (bool hasText in GiftText)
         {
-            if (!t1)
+            if (!hasText)
             {
 			 if (Gift[levelNumber -1])
 				{

@@ -63,11 +63,11 @@ public class MenuStats : MonoBehaviour {
     {
         float score = 0;
         float giftCount = GiftCount();
-        float item = LevelsUnlocked();
-        float commIif = aquariumItemCount();
+        float levelCount = LevelsUnlocked();
+        float itemCount = aquariumItemCount();
         // The three counts are summed and divided by a fixed total of 111. For example, 10 gifts,
         // 5 levels and 7 animals give 22 / 111 * 100 ≈ 19.8, printed as "20".
-        score = ((giftCount + item + commIif) / 111) * 100;
+        score = ((giftCount + levelCount + itemCount) / 111) * 100;
         Debug.Log(score);
         // The "#" format prints nothing for zero, so zero is returned explicitly.
         if (score == 0) { return "0"; }

@@ -165,10 +165,10 @@ public class SideScroller : MonoBehaviour
         {
             PlayerPrefManager.Instance.initializePlayerPrefs();
         }
-        float[] tempMaxDepth2 = LevelSelectFunctions.GetFloatArray("MaxDepth");
+        float[] tempMaxDepth = LevelSelectFunctions.GetFloatArray("MaxDepth");
         // MaxDepth holds the per-level best depth, while MaxDepth2 is a single overall value kept
         // by StoreMaxDepth2.
-        Depth2 = tempMaxDepth2[GetCurrentLevel()];
+        Depth2 = tempMaxDepth[GetCurrentLevel()];
         Score = 0;
         Depth = 0;
         Star = 0;

@@ -14,9 +14,9 @@ public class StarCounterMenuIcon : MonoBehaviour {
 		}
 		
 		guiTexture.enabled = false;
-        bool[] ReefCompleteLevelUnlock = LevelSelectFunctions.GetBoolArray("LevelUnlock");
+        bool[] LevelUnlock = LevelSelectFunctions.GetBoolArray("LevelUnlock");
 
-        if (ReefCompleteLevelUnlock[levelNumber - 1])
+        if (LevelUnlock[levelNumber - 1])
         {
             guiTexture.enabled = true;
         }

@@ -14,10 +14,10 @@ public class TreasureFound : MonoBehaviour {
 		}
 		
 		guiTexture.enabled = false;
-        bool[] ReefCompleteTreasureUnlock = LevelSelectFunctions.GetBoolArray("LevelUnlock");
+        bool[] LevelUnlock = LevelSelectFunctions.GetBoolArray("LevelUnlock");
         
         // levelNumber is 1-based, so level 1 reads index 0.
-        if (ReefCompleteTreasureUnlock[levelNumber - 1])
+        if (LevelUnlock[levelNumber - 1])
         {
             guiTexture.enabled = true;
         }

@@ -5,7 +5,7 @@ public class PlayerPrefManager : MonoBehaviour
     public bool test;
 
     private static PlayerPrefManager _playerPrefsManager;
-    private static GameObject playerPrefsManager;
+    private static GameObject playerPrefsManagerObject;
 
     public static PlayerPrefManager Instance
     {
@@ -22,8 +22,8 @@ public class PlayerPrefManager : MonoBehaviour
             {
                 // Builds the manager on first access, so callers never need one placed in the
                 // scene.
-                playerPrefsManager = new GameObject("PlayerPrefsManager");
-                _playerPrefsManager = playerPrefsManager.AddComponent<PlayerPrefManager>();
+                playerPrefsManagerObject = new GameObject("PlayerPrefsManager");
+                _playerPrefsManager = playerPrefsManagerObject.AddComponent<PlayerPrefManager>();
             }
             return _playerPrefsManager;
         }

@@ -835,7 +835,7 @@ public class SideScroller : MonoBehaviour
         GUI.Box(new Rect(Screen.width / 2 - Screen.width / 2,
             Screen.height / 2 - Screen.height / 2, Screen.width, Screen.height), string.Empty);
 
-        string scoreMessage = message + string.Empty;
+        string scoreMessage = message;
         string playMessage = string.Empty;
         string unlockMessage = string.Empty;
         // Records are written each frame the results draw; the comparison uses the snapshot from
